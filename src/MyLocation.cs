@@ -86,11 +86,11 @@ namespace FusedLocationProvider
             clipBoardManager = (ClipboardManager)GetSystemService(Context.ClipboardService);
 
 
-            GetMyLocationButton = FindViewById<Button>(Resource.Id.MyLocationButton);
-            DisplayCurrentLatitude = FindViewById<TextView>(Resource.Id.LatitudeView);
-            StatusTitle = FindViewById<TextView>(Resource.Id.StatusMode);
-            DisplayCurrentLongitude = FindViewById<TextView>(Resource.Id.LongitudeView);
-            DisplayCurrentAccuracy = FindViewById<TextView>(Resource.Id.AccuracyView);
+            GetMyLocationButton = FindViewById<Button>(Resource.Id.GetMyLocationButton);
+            DisplayCurrentLatitude = FindViewById<TextView>(Resource.Id.DisplayCurrentLatitude);
+            StatusTitle = FindViewById<TextView>(Resource.Id.StatusTitle);
+            DisplayCurrentLongitude = FindViewById<TextView>(Resource.Id.DisplayCurrentLongitude);
+            DisplayCurrentAccuracy = FindViewById<TextView>(Resource.Id.DisplayCurrentAccuracy);
             CopyMyLocationButton = FindViewById<Button>(Resource.Id.CopyMyLocationButton);
             SendLocationViaSMS = FindViewById<Button>(Resource.Id.SendLocationViaSMS);
             SaveLocationButtonOnMain = FindViewById<Button>(Resource.Id.SaveLocationButtonOnMain);
@@ -101,7 +101,7 @@ namespace FusedLocationProvider
             DistanceView = FindViewById<TextView>(Resource.Id.DistanceView);
             RequiredLocation = FindViewById<EditText>(Resource.Id.RequiredLocation);
 
-            ArrowImage = FindViewById<ImageView>(Resource.Id.ArrowView);
+            ArrowImage = FindViewById<ImageView>(Resource.Id.imageView1);
 
             DisplayCurrentLatitude.Text = "Latitude:N/A";
             DisplayCurrentLongitude.Text = "Longitude:N/A";
@@ -621,9 +621,9 @@ namespace FusedLocationProvider
                         targetLatitude = Convert.ToDouble(targetStringLat);
                         targetLongitude = Convert.ToDouble(targetStringLon);
                         // On a dot-decimal culture the comma is read as a thousands separator, so
-                        // 12,5 becomes 125 and passes 90 or 180; the text is then parsed again
-                        // with its dot kept.
-                        if ((targetLatitude > 90) || (targetLongitude > 180))
+                        // 12,5 becomes 125 and -12,5 becomes -125, out of range in magnitude; the
+                        // text is then parsed again with its dot kept.
+                        if ((Math.Abs(targetLatitude) > 90) || (Math.Abs(targetLongitude) > 180))
                         {
                             targetStringLat = Regex.Replace(targetLocationData[0], "[^0-9,.-]", "");
                             targetStringLon = Regex.Replace(targetLocationData[1], "[^0-9,.-]", "");
@@ -654,7 +654,7 @@ namespace FusedLocationProvider
                         // The distance helper is called in kilometres, so multiplying by 1000
                         // shows metres.
                         DistanceView.Text = "Distance: " + string.Format("{0:0.00}", (HaversineDistanceBetweenPoints * 1000)) + " meters";
-                        ArrowImage.SetImageResource(Resource.Drawable.arrow);
+                        ArrowImage.SetImageResource(Resource.Drawable.Arrow);
 
 
 
