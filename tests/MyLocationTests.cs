@@ -38,7 +38,7 @@ namespace Tests
             Assert.Equal("Accuracy:N/A", Text(Resource.Id.DisplayCurrentAccuracy));
             Assert.Equal("Status: \nv.1.19", Text(Resource.Id.StatusTitle));
             Assert.Equal("TAP \"GET MY LOCATION\" BUTTON TO START", Text(Resource.Id.ParsedTargetLocation));
-            Assert.All(enabledByTap, id => Assert.False(Phone.Foreground.FindViewById<Android.Views.View>(id).Enabled));
+            Assert.All(enabledByTap, id => Assert.False(View<Android.Views.View>(id).Enabled));
             Assert.Empty(Phone.Dialogs);
         }
 
@@ -69,7 +69,7 @@ namespace Tests
             LaunchMain();
             View<Button>(Resource.Id.GetMyLocationButton).PerformClick();
 
-            Assert.All(enabledByTap, id => Assert.True(Phone.Foreground.FindViewById<Android.Views.View>(id).Enabled));
+            Assert.All(enabledByTap, id => Assert.True(View<Android.Views.View>(id).Enabled));
             Assert.Equal("Updating Location...", Text(Resource.Id.GetMyLocationButton));
             Assert.Equal(LocationRequest.PriorityHighAccuracy, Phone.LocationRequest.Priority);
             Assert.Equal(1000, Phone.LocationRequest.Interval);
