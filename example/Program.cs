@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using Stubs;
 
+Phone.Reset();
 Phone.LaunchMain(typeof(FusedLocationProvider.MyLocation).Assembly);
 Print();
 string line;

@@ -36,12 +36,10 @@ namespace Stubs
         internal static Android.Locations.Location LastFix;
         static Assembly app;
 
-        static Phone() => Reset();
-
         public static Activity Foreground => Activities.LastOrDefault();
         public static AlertDialog Dialog => Dialogs.LastOrDefault();
 
-        /// <summary>A new phone: nothing running, GPS on, Play services present, storage under the root.</summary>
+        /// <summary>Switches on a new phone, as a host does first: nothing running, GPS on, Play services present, storage under the root.</summary>
         public static void Reset(string storageRoot = null)
         {
             storageRoot ??= Path.Combine(Path.GetTempPath(), "phone-" + Guid.NewGuid().ToString("N"));
