@@ -66,6 +66,10 @@ namespace FusedLocationProvider
 
         ImageView ArrowImage;
 
+        EventHandler<CompassChangedEventArgs> compassChangedHandler;
+        EventHandler getMyLocationClickHandler;
+        bool locationUpdatesRequested;
+
         bool _isGooglePlayServicesInstalled;
 
 
@@ -202,9 +206,9 @@ namespace FusedLocationProvider
                 // at least one digit, including the initial 0,0.
                 if ((targetLatitude.ToString().Replace(",", ".") + targetLongitude.ToString().Replace(",", ".")).Length > 2)
                 {
-                    // Commas are swapped for dots because the geo URI needs a dot separator
-                    // whatever the device culture.
-                    Android.Net.Uri gmmIntentUri = Android.Net.Uri.Parse("geo:" + targetLatitude.ToString().Replace(",", ".") + "," + targetLongitude.ToString().Replace(",", ".") + "?q=" + targetLatitude.ToString().Replace(",", ".") + "," + targetLongitude.ToString().Replace(",", "."));
+                    // The invariant culture gives the dot separator and plain minus sign that the
+                    // geo URI needs whatever the device culture.
+                    Android.Net.Uri gmmIntentUri = Android.Net.Uri.Parse("geo:" + targetLatitude.ToString(CultureInfo.InvariantCulture) + "," + targetLongitude.ToString(CultureInfo.InvariantCulture) + "?q=" + targetLatitude.ToString(CultureInfo.InvariantCulture) + "," + targetLongitude.ToString(CultureInfo.InvariantCulture));
                     Intent mapIntent = new Intent(Intent.ActionView, gmmIntentUri);
                     StartActivity(mapIntent);
                 }
@@ -335,9 +339,9 @@ namespace FusedLocationProvider
 
 
 
-            // This handler is added again on every resume, so after several resumes it runs
-            // several times per reading.
-            compass.CompassChanged += (s, e) =>
+            // This handler is added on every resume and removed again in OnPause, so it runs once
+            // per reading.
+            compass.CompassChanged += compassChangedHandler = (s, e) =>
             {
 
                     // Rounds the raw heading to whole degrees; the division and multiplication by
@@ -418,7 +422,7 @@ namespace FusedLocationProvider
 
 
             //Start GPS
-            GetMyLocationButton.Click += async (e, i) =>
+            GetMyLocationButton.Click += getMyLocationClickHandler = async (e, i) =>
             {
                 GetMyLocationButton.Pressed = true;
 
@@ -442,6 +446,7 @@ namespace FusedLocationProvider
                     Log.Debug("LocationRequest", "Request priority set to status code {0}, interval set to {1} ms", locRequest.Priority.ToString(), locRequest.Interval.ToString());
 
                     await LocationServices.FusedLocationApi.RequestLocationUpdates(apiClient, locRequest, this);
+                    locationUpdatesRequested = true;
                 }
                 else
                 {
@@ -456,17 +461,24 @@ namespace FusedLocationProvider
         {
             base.OnPause();
             Log.Debug("OnPause", "OnPause called, stopping location updates");
-            // The client is never disconnected and location updates are never removed here, so
-            // updates keep arriving while paused.
-            if (!apiClient.IsConnected)
+            compass.CompassChanged -= compassChangedHandler;
+            GetMyLocationButton.Click -= getMyLocationClickHandler;
+            compass.Stop();
+            if (apiClient.IsConnected)
             {
-                apiClient.Connect();
+                LocationServices.FusedLocationApi.RemoveLocationUpdates(apiClient, this);
+                apiClient.Disconnect();
             }
         }
 
         public void OnConnected(Android.OS.Bundle bundle)
         {
             Log.Info("LocationClient", "Now connected to client");
+            // On a return to the screen, updates that the button started before the pause go on.
+            if (locationUpdatesRequested)
+            {
+                LocationServices.FusedLocationApi.RequestLocationUpdates(apiClient, locRequest, this);
+            }
         }
 
         public void OnDisconnected()
@@ -485,9 +497,9 @@ namespace FusedLocationProvider
             Log.Debug("LocationClient", "Location updated");
             MyCurrentLocation = location;
 
-            // Commas are swapped for dots so copied or sent text stays the same across cultures.
-            DisplayCurrentLatitude.Text ="Latitude:"+ location.Latitude.ToString().Replace(",",".");
-            DisplayCurrentLongitude.Text ="Longitude:"+ location.Longitude.ToString().Replace(",", ".");
+            // The invariant culture keeps copied or sent text the same across cultures.
+            DisplayCurrentLatitude.Text ="Latitude:"+ location.Latitude.ToString(CultureInfo.InvariantCulture);
+            DisplayCurrentLongitude.Text ="Longitude:"+ location.Longitude.ToString(CultureInfo.InvariantCulture);
             // Format is given a string, so the 0.0 pattern has no effect and the accuracy keeps
             // its full digits.
             DisplayCurrentAccuracy.Text = "Accuracy:" +string.Format("{0:0.0}", location.Accuracy.ToString().Replace(",", "."))+ " meters";
@@ -588,10 +600,10 @@ namespace FusedLocationProvider
                             float newLatFloat = (latSign * (latDegreesFloat + (float)latMinTo + (float)latSecTo));
                             // The result is written back as text so it can go through the same
                             // decimal path as typed input.
-                            targetLocationData[0] = newLatFloat.ToString("0.0000000");
+                            targetLocationData[0] = newLatFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
                             float newLonFloat = (lonSign * (lonDegreesFloat + (float)lonMinTo + (float)lonSecTo));
-                            targetLocationData[1] = newLonFloat.ToString("0.0000000");
+                            targetLocationData[1] = newLonFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                         }
                     }
 
@@ -618,11 +630,11 @@ namespace FusedLocationProvider
                         // degree signs are gone before parsing.
                         string targetStringLat = Regex.Replace(targetRawLat, "[^0-9,-]", "");
                         string targetStringLon = Regex.Replace(targetRawLon, "[^0-9,-]", "");
-                        targetLatitude = Convert.ToDouble(targetStringLat);
-                        targetLongitude = Convert.ToDouble(targetStringLon);
-                        // On a dot-decimal culture the comma is read as a thousands separator, so
-                        // 12,5 becomes 125 and -12,5 becomes -125, out of range in magnitude; the
-                        // text is then parsed again with its dot kept.
+                        // The comma is the decimal separator here whatever the device culture.
+                        targetLatitude = Convert.ToDouble(targetStringLat, new NumberFormatInfo { NumberDecimalSeparator = "," });
+                        targetLongitude = Convert.ToDouble(targetStringLon, new NumberFormatInfo { NumberDecimalSeparator = "," });
+                        // A value still out of range in magnitude is parsed again from the text with
+                        // its dot kept.
                         if ((Math.Abs(targetLatitude) > 90) || (Math.Abs(targetLongitude) > 180))
                         {
                             targetStringLat = Regex.Replace(targetLocationData[0], "[^0-9,.-]", "");

@@ -1,4 +1,4 @@
-// Stand-in for the compass plugin (Xam.Plugin.Compass): once started, each heading from the
+// Stand-in for the compass plugin (Xam.Plugin.Compass): while started, each heading from the
 // stand-in phone's sensor raises CompassChanged.
 using System;
 using Plugin.Compass.Abstractions;
@@ -21,6 +21,7 @@ namespace Plugin.Compass.Abstractions
     {
         event EventHandler<CompassChangedEventArgs> CompassChanged;
         void Start(SensorSpeed sensorSpeed);
+        void Stop();
     }
 }
 
@@ -38,6 +39,8 @@ namespace Plugin.Compass
         public event EventHandler<CompassChangedEventArgs> CompassChanged;
 
         public void Start(SensorSpeed sensorSpeed) => started = true;
+
+        public void Stop() => started = false;
 
         internal void Turn(double heading)
         {

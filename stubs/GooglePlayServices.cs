@@ -46,6 +46,8 @@ namespace Android.Gms.Common.Apis
             callbacks.OnConnected(null);
         }
 
+        public void Disconnect() => IsConnected = false;
+
         public interface IConnectionCallbacks
         {
             void OnConnected(Bundle connectionHint);
@@ -100,6 +102,13 @@ namespace Android.Gms.Location
         {
             Phone.LocationRequest = request;
             if (!Phone.LocationListeners.Contains(listener)) Phone.LocationListeners.Add(listener);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>The listener gets no more fixes; the result is already done.</summary>
+        public Task RemoveLocationUpdates(GoogleApiClient client, ILocationListener listener)
+        {
+            Phone.LocationListeners.Remove(listener);
             return Task.CompletedTask;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Android.Content;
 using Android.Gms.Location;
@@ -19,10 +20,20 @@ namespace Tests
 
         static string Text(int id) => View<TextView>(id).Text;
 
+        /// <summary>Opens another screen over the main one, sends a fix and a heading, and goes back.</summary>
+        static void AwayAndBack()
+        {
+            Phone.Launch(new Intent(Phone.Foreground, typeof(SavedLocations)));
+            Phone.Fix(1, 2, 3);
+            Phone.Heading(200);
+            Phone.Foreground.Finish();
+        }
+
         /// <summary>Launches the app, taps "get my location" and sends one fix.</summary>
-        void Located(string target = "")
+        void Located(string target = "", string culture = "")
         {
             LaunchMain();
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo(culture);
             View<Button>(Resource.Id.GetMyLocationButton).PerformClick();
             View<EditText>(Resource.Id.RequiredLocation).Type(target);
             Phone.Fix(55.7539, 37.6208, 5);
@@ -81,6 +92,10 @@ namespace Tests
             Assert.Equal("Accuracy:5 meters", Text(Resource.Id.DisplayCurrentAccuracy));
             Assert.Equal("Waiting for target coordinates...", Text(Resource.Id.ParsedTargetLocation));
 
+            AwayAndBack();
+            Assert.Equal("Latitude:55.7539", Text(Resource.Id.DisplayCurrentLatitude));
+
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("sv-SE");
             Phone.Fix(-12.5, 130.25, 7.5f);
             Assert.Equal("Latitude:-12.5", Text(Resource.Id.DisplayCurrentLatitude));
             Assert.Equal("Longitude:130.25", Text(Resource.Id.DisplayCurrentLongitude));
@@ -101,13 +116,15 @@ namespace Tests
         [InlineData("55°45'36\"N 37°37'7\"E", "Navigating to target---> Latitude:55.76\n Longitude:37.61861")]
         [InlineData("22°54'24\"S 43°10'22\"W", "Navigating to target---> Latitude:-22.90667\n Longitude:-43.17278")]
         [InlineData("-22.9068, -43.1729", "Navigating to target---> Latitude:-22.9068\n Longitude:-43.1729")]
+        [InlineData("-1.5, 2.5", "Navigating to target---> Latitude:-1.5\n Longitude:2.5")]
+        [InlineData("22°54'24\"S 43°10'22\"W", "Navigating to target---> Latitude:\u221222,90667\n Longitude:\u221243,17278", "sv-SE")]
         [InlineData("55.", "Waiting for target coordinates...")]
         [InlineData("55.7601", "Target coordinates are incorrect.")]
         [InlineData("1, 2", "Target coordinates are incorrect.")]
         [InlineData("55°45N 37°37E", "Target coordinates are incorrect.")]
-        public void TargetTextIsReadAsDecimalOrDegreesMinutesSeconds(string typed, string shown)
+        public void TargetTextIsReadAsDecimalOrDegreesMinutesSeconds(string typed, string shown, string culture = "")
         {
-            Located(typed);
+            Located(typed, culture);
 
             Assert.Equal(shown, Text(Resource.Id.ParsedTargetLocation));
         }
@@ -117,6 +134,8 @@ namespace Tests
         {
             Located("55.7601, 37.6186");
             var arrow = View<ImageView>(Resource.Id.imageView1);
+            AwayAndBack();
+            Assert.Equal(0, arrow.Rotation);
 
             // The bearing to the target is 349; a jump over 90 is taken, a smaller turn blended
             // 10%, and across north the short way (350 then 10 gives 352).
@@ -180,6 +199,12 @@ namespace Tests
             var map = Phone.HandedOn.Single();
             Assert.Equal("android.intent.action.VIEW", map.Action);
             Assert.Equal("geo:55.7601,37.6186?q=55.7601,37.6186", map.Data.ToString());
+
+            CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("sv-SE");
+            View<EditText>(Resource.Id.RequiredLocation).Type("-22.9068, -43.1729");
+            Phone.Fix(55.7539, 37.6208, 5);
+            maps.PerformClick();
+            Assert.Equal("geo:-22.9068,-43.1729?q=-22.9068,-43.1729", Phone.HandedOn.Last().Data.ToString());
         }
 
         [Theory]
