@@ -631,8 +631,9 @@ namespace FusedLocationProvider
                         string targetStringLat = Regex.Replace(targetRawLat, "[^0-9,-]", "");
                         string targetStringLon = Regex.Replace(targetRawLon, "[^0-9,-]", "");
                         // The comma is the decimal separator here whatever the device culture.
-                        targetLatitude = Convert.ToDouble(targetStringLat, new NumberFormatInfo { NumberDecimalSeparator = "," });
-                        targetLongitude = Convert.ToDouble(targetStringLon, new NumberFormatInfo { NumberDecimalSeparator = "," });
+                        var commaDecimal = new NumberFormatInfo { NumberDecimalSeparator = "," };
+                        targetLatitude = Convert.ToDouble(targetStringLat, commaDecimal);
+                        targetLongitude = Convert.ToDouble(targetStringLon, commaDecimal);
                         // A value still out of range in magnitude is parsed again from the text with
                         // its dot kept.
                         if ((Math.Abs(targetLatitude) > 90) || (Math.Abs(targetLongitude) > 180))
