@@ -422,7 +422,7 @@ namespace FusedLocationProvider
 
 
             //Start GPS
-            GetMyLocationButton.Click += getMyLocationClickHandler = async (e, i) =>
+            GetMyLocationButton.Click += getMyLocationClickHandler = async (sender, e) =>
             {
                 GetMyLocationButton.Pressed = true;
 
@@ -486,7 +486,7 @@ namespace FusedLocationProvider
             Log.Info("LocationClient", "Now disconnected from client");
         }
 
-        public void OnConnectionFailed(Android.Gms.Common.ConnectionResult bundle)
+        public void OnConnectionFailed(Android.Gms.Common.ConnectionResult result)
         {
             Log.Info("LocationClient", "Connection failed, attempting to reach google play services");
         }
@@ -685,7 +685,7 @@ namespace FusedLocationProvider
 
         }
 
-        public void OnConnectionSuspended(int i)
+        public void OnConnectionSuspended(int cause)
         {
         }
 
