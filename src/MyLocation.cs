@@ -566,19 +566,19 @@ namespace FusedLocationProvider
                             // Each part has to carry °, ' and " in that order; a missing mark
                             // makes IndexOf return -1, Substring throws, and the catch below
                             // reports bad coordinates.
-                            int indexOfG1Lat = targetLocationData[0].IndexOf("°");
-                            int indexOfG1Lon = targetLocationData[1].IndexOf("°");
-                            int indexOfM1Lat = targetLocationData[0].IndexOf("'");
-                            int indexOfM1Lon = targetLocationData[1].IndexOf("'");
-                            int indexOfS1Lat = targetLocationData[0].IndexOf("\"");
-                            int indexOfS1Lon = targetLocationData[1].IndexOf("\"");
+                            int indexOfDegreeSignLat = targetLocationData[0].IndexOf("°");
+                            int indexOfDegreeSignLon = targetLocationData[1].IndexOf("°");
+                            int indexOfMinuteSignLat = targetLocationData[0].IndexOf("'");
+                            int indexOfMinuteSignLon = targetLocationData[1].IndexOf("'");
+                            int indexOfSecondSignLat = targetLocationData[0].IndexOf("\"");
+                            int indexOfSecondSignLon = targetLocationData[1].IndexOf("\"");
 
-                            string latDegrees = targetLocationData[0].Substring(0, indexOfG1Lat);
-                            string lonDegrees = targetLocationData[1].Substring(0, indexOfG1Lon);
-                            string latMin = targetLocationData[0].Substring((indexOfG1Lat + 1), (indexOfM1Lat - indexOfG1Lat - 1));
-                            string lonMin = targetLocationData[1].Substring((indexOfG1Lon + 1), (indexOfM1Lon - indexOfG1Lon - 1));
-                            string latSec = targetLocationData[0].Substring((indexOfM1Lat + 1), (indexOfS1Lat - indexOfM1Lat - 1));
-                            string lonSec = targetLocationData[1].Substring((indexOfM1Lon + 1), (indexOfS1Lon - indexOfM1Lon - 1));
+                            string latDegrees = targetLocationData[0].Substring(0, indexOfDegreeSignLat);
+                            string lonDegrees = targetLocationData[1].Substring(0, indexOfDegreeSignLon);
+                            string latMin = targetLocationData[0].Substring((indexOfDegreeSignLat + 1), (indexOfMinuteSignLat - indexOfDegreeSignLat - 1));
+                            string lonMin = targetLocationData[1].Substring((indexOfDegreeSignLon + 1), (indexOfMinuteSignLon - indexOfDegreeSignLon - 1));
+                            string latSec = targetLocationData[0].Substring((indexOfMinuteSignLat + 1), (indexOfSecondSignLat - indexOfMinuteSignLat - 1));
+                            string lonSec = targetLocationData[1].Substring((indexOfMinuteSignLon + 1), (indexOfSecondSignLon - indexOfMinuteSignLon - 1));
 
                             float latDegreesFloat = float.Parse(latDegrees, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                             float lonDegreesFloat = float.Parse(lonDegrees, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
@@ -589,20 +589,20 @@ namespace FusedLocationProvider
 
                             // Minutes and seconds are turned into fractional degrees: 30' is 0.5
                             // and 36" is 0.01.
-                            float latMinTo = latMinFloat / 60;
-                            float lonMinTo = lonMinFloat / 60;
-                            float latSecTo = latSecFloat / 3600;
-                            float lonSecTo = lonSecFloat / 3600;
+                            float latMinInDegrees = latMinFloat / 60;
+                            float lonMinInDegrees = lonMinFloat / 60;
+                            float latSecInDegrees = latSecFloat / 3600;
+                            float lonSecInDegrees = lonSecFloat / 3600;
 
 
                             // The sign comes from the hemisphere: S and W give negative values,
                             // e.g. 10°30'36"S becomes -10.51.
-                            float newLatFloat = (latSign * (latDegreesFloat + (float)latMinTo + (float)latSecTo));
+                            float newLatFloat = (latSign * (latDegreesFloat + (float)latMinInDegrees + (float)latSecInDegrees));
                             // The result is written back as text so it can go through the same
                             // decimal path as typed input.
                             targetLocationData[0] = newLatFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
-                            float newLonFloat = (lonSign * (lonDegreesFloat + (float)lonMinTo + (float)lonSecTo));
+                            float newLonFloat = (lonSign * (lonDegreesFloat + (float)lonMinInDegrees + (float)lonSecInDegrees));
                             targetLocationData[1] = newLonFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                         }
                     }
@@ -653,9 +653,9 @@ namespace FusedLocationProvider
 
 
                         //Вычисление расстояния до цели
-                        var transferDistanceMyLocationToDouble = new LatLng(MyCurrentLocation.Latitude, MyCurrentLocation.Longitude);
-                        var transferDistanceTargetLocationToDouble = new LatLng(targetLatitude, targetLongitude);
-                        double HaversineDistanceBetweenPoints = Utils.HaversineDistance(transferDistanceMyLocationToDouble, transferDistanceTargetLocationToDouble, Utils.DistanceUnit.Kilometers);
+                        var myPosition = new LatLng(MyCurrentLocation.Latitude, MyCurrentLocation.Longitude);
+                        var targetPosition = new LatLng(targetLatitude, targetLongitude);
+                        double HaversineDistanceBetweenPoints = Utils.HaversineDistance(myPosition, targetPosition, Utils.DistanceUnit.Kilometers);
 
 
 
