@@ -597,12 +597,12 @@ namespace FusedLocationProvider
 
                             // The sign comes from the hemisphere: S and W give negative values,
                             // e.g. 10°30'36"S becomes -10.51.
-                            float newLatFloat = (latSign * (latDegreesFloat + (float)latMinInDegrees + (float)latSecInDegrees));
+                            float newLatFloat = (latSign * (latDegreesFloat + latMinInDegrees + latSecInDegrees));
                             // The result is written back as text so it can go through the same
                             // decimal path as typed input.
                             targetLocationData[0] = newLatFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
-                            float newLonFloat = (lonSign * (lonDegreesFloat + (float)lonMinInDegrees + (float)lonSecInDegrees));
+                            float newLonFloat = (lonSign * (lonDegreesFloat + lonMinInDegrees + lonSecInDegrees));
                             targetLocationData[1] = newLonFloat.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                         }
                     }
@@ -646,7 +646,7 @@ namespace FusedLocationProvider
 
 
 
-                        ParsedTargetLocation.Text = "Navigating to target---> Latitude:" + targetLatitude + "\n Longitude:" + targetLongitude; ;
+                        ParsedTargetLocation.Text = "Navigating to target---> Latitude:" + targetLatitude + "\n Longitude:" + targetLongitude;
                         // The target is copied into a Location only so BearingTo can be used.
                         TargetLocation.Latitude = targetLatitude;
                         TargetLocation.Longitude = targetLongitude;

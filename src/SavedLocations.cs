@@ -40,7 +40,7 @@ namespace FusedLocationProvider
             clipBoardManager = (ClipboardManager)GetSystemService(Context.ClipboardService);
 
             string externalStoragePath = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
-            string externalFilename = System.IO.Path.Combine(externalStoragePath.ToString(), "SavedLocations.txt");
+            string externalFilename = System.IO.Path.Combine(externalStoragePath, "SavedLocations.txt");
             // The file lives in app-private storage. An older copy on external storage is moved in
             // only when no private file exists yet. Failures are ignored, so the list may simply
             // start empty.
@@ -56,7 +56,7 @@ namespace FusedLocationProvider
             catch { }
             // ReadFromDatabase fills the locationsList field. The adapter gets an array copy whose
             // positions match locationsList indexes until the next Recreate.
-            locations = (string[])ReadFromDatabase().ToArray();
+            locations = ReadFromDatabase().ToArray();
 
             // Without extras this throws and the field keeps its layout text. A missing key gives
             // the placeholder text instead.

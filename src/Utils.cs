@@ -25,7 +25,7 @@ namespace FusedLocationProvider
             var dlat = ((coord2.Latitude - coord1.Latitude).ToRadian());
             var dlon = ((coord2.Longitude - coord1.Longitude).ToRadian());
 
-            var a = Math.Sin(dlat / 2) * Math.Sin(dlat / 2 ) + Math.Cos(((double)coord1.Latitude).ToRadian()) * Math.Cos(((double)coord2.Latitude).ToRadian()) * Math.Sin(dlon / 2) * Math.Sin(dlon / 2);
+            var a = Math.Sin(dlat / 2) * Math.Sin(dlat / 2 ) + Math.Cos(coord1.Latitude.ToRadian()) * Math.Cos(coord2.Latitude.ToRadian()) * Math.Sin(dlon / 2) * Math.Sin(dlon / 2);
 
             // Min keeps rounding above 1 out of Asin, which would give NaN. For example, points
             // one degree of latitude apart give c ≈ 0.01745, about 111.2 km or 69.1 miles.
