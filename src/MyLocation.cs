@@ -202,8 +202,8 @@ namespace FusedLocationProvider
 
             ShowOnMaps.Click += delegate
             {
-                // The doubles are never null, so this length test is true once each coordinate has
-                // at least one digit, including the initial 0,0.
+                // Both coordinates together give "00" at the initial 0,0, so this length test is
+                // false and the toast shows until a target has been read.
                 if ((targetLatitude.ToString().Replace(",", ".") + targetLongitude.ToString().Replace(",", ".")).Length > 2)
                 {
                     // The invariant culture gives the dot separator and plain minus sign that the
